@@ -39,6 +39,7 @@ public class Stage04Panel : MonoBehaviour
 				obj.SetActive(false);
 			}
 			panelFlag=0;
+			stageManager.SetPanel(panelPos,panelFlag);
 		}
     }
 }

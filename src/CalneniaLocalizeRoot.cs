@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CalneniaLocalizeRoot : MonoBehaviour
+{
+	public bool GetLocalize()
+	{
+		return Application.systemLanguage!=SystemLanguage.Japanese;
+	}
+}
