@@ -22,7 +22,7 @@ public static class Program
 		Debug.Log("Door clicked; stageClear = " + PlayerPrefs.GetInt("stageClear") + ", level " + Application.loadedLevelName + " loaded");
 	}
 
-	static Stage02Button[] Stage02Buttons()
+	public static Stage02Button[] Stage02Buttons()
 	{
 		Stage02Manager stage = new GameObject("Stage02Manager").AddComponent<Stage02Manager>();
 		stage.buttonObj = new Stage02Button[4];
