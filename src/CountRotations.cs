@@ -16,14 +16,15 @@ public class CountRotations : MonoBehaviour
 	
 	void Update()
 	{
-		float delta=transform.eulerAngles.y-oldRotY;
+		float rotY=transform.eulerAngles.y;
+		float delta=rotY-oldRotY;
 		if(delta > 180){
 			delta-=360;
 		}else if(delta < -180){
 			delta+=360;
 		}
 		turnedY+=delta;
-		oldRotY=transform.eulerAngles.y;
+		oldRotY=rotY;
 		nrOfRotations=(int)(Mathf.Abs(turnedY)/360);
 	}
 }

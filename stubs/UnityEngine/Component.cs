@@ -80,13 +80,18 @@ namespace UnityEngine
 		// Calls the script's method of that name, whatever its access; false when it has none.
 		internal bool Call(string methodName, object value = null)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo method = Method(methodName);
 			if (method == null)
 			{
 				return false;
 			}
 			method.Invoke(this, method.GetParameters().Length == 0 ? null : new object[] { value });
 			return true;
+		}
+
+		internal MethodInfo Method(string methodName)
+		{
+			return GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		}
 
 		internal override Component Clone()
@@ -130,8 +135,7 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			StartCoroutine((IEnumerator)method.Invoke(this, null));
+			StartCoroutine((IEnumerator)Method(methodName).Invoke(this, null));
 		}
 
 		// Runs the invokes and coroutines whose time has come.
