@@ -56,7 +56,7 @@ public class CalneniaAdmob : MonoBehaviour {
 	private void RequestBanner()
 	{
 		AdSize adSize = AdSize.SmartBanner;
-		string id = bunnerIdAndroid;
+		string id = Application.platform == RuntimePlatform.IPhonePlayer ? bunnerIdIos : bunnerIdAndroid;
 
 		bannerView = new BannerView(id, adSize, AdPosition.Bottom);
 		
@@ -83,7 +83,7 @@ public class CalneniaAdmob : MonoBehaviour {
 	}
 	private void RequestInterstitial()
 	{
-		string id = interstitialIdAndroid;
+		string id = Application.platform == RuntimePlatform.IPhonePlayer ? interstitialIdIos : interstitialIdAndroid;
 		// Create an interstitial.
 		interstitial = new InterstitialAd(id);
 		

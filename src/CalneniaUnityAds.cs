@@ -23,7 +23,7 @@ public class CalneniaUnityAds : MonoBehaviour {
 		{
 			Advertisement.allowPrecache = true;
 
-			Advertisement.Initialize(tagAndroid, false);
+			Advertisement.Initialize(Application.platform == RuntimePlatform.IPhonePlayer ? tagIos : tagAndroid, false);
 		} 
 		else
 		{

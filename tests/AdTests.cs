@@ -9,6 +9,8 @@ public class AdTests : SceneTest
 		CalneniaAdmob admob = Add<CalneniaAdmob>("CalneniaAdmob");
 		admob.bunnerIdAndroid = "banner-id";
 		admob.interstitialIdAndroid = "inters-id";
+		admob.bunnerIdIos = "banner-ios";
+		admob.interstitialIdIos = "inters-ios";
 		return admob;
 	}
 
@@ -45,23 +47,24 @@ public class AdTests : SceneTest
 	[Fact]
 	public void InterstitialShowsOnceAFlagAndNotAgainWithin300Seconds()
 	{
+		Application.platform = RuntimePlatform.IPhonePlayer;
 		PlayerPrefs.SetInt("ShowInters", 1);
 		CalneniaAdmob admob = Admob();
 		admob.useInterstitial = true;
 		Add<ShowInters>("ShowInters");
 		Engine.Run(0.1f);
-		Assert.Equal(1, Count(Log, "InterstitialAd inters-id: shown"));
+		Assert.Equal(1, Count(Log, "InterstitialAd inters-ios: shown"));
 		Assert.Equal(0, PlayerPrefs.GetInt("ShowInters"));
 
 		admob.gameObject.SendMessage("OnApplicationPause", false);
-		Assert.Equal(2, Count(Log, "InterstitialAd inters-id: blank ad loaded"));
+		Assert.Equal(2, Count(Log, "InterstitialAd inters-ios: blank ad loaded"));
 		admob.ShowInterstitial();
 		Engine.Run(299.8f);
 		admob.ShowInterstitial();
-		Assert.Equal(1, Count(Log, "InterstitialAd inters-id: shown"));
+		Assert.Equal(1, Count(Log, "InterstitialAd inters-ios: shown"));
 		Engine.Run(0.2f);
 		admob.ShowInterstitial();
-		Assert.Equal(2, Count(Log, "InterstitialAd inters-id: shown"));
+		Assert.Equal(2, Count(Log, "InterstitialAd inters-ios: shown"));
 	}
 
 	[Fact]
@@ -98,10 +101,12 @@ public class AdTests : SceneTest
 	public void FinishedHintVideoGivesTheHint()
 	{
 		CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+		Application.platform = RuntimePlatform.IPhonePlayer;
 		Admob().useBunner = true;
 		CalneniaTapjoyPlacement placement = Tapjoy().mainUIView;
 		placement.unityAds = Add<CalneniaUnityAds>("CalneniaUnityAds");
 		placement.unityAds.tagAndroid = "game-id";
+		placement.unityAds.tagIos = "game-ios";
 		placement.unityAds.tapjoy = placement;
 		Engine.Run(0.1f);
 		TapjoyUnity.Tapjoy.Connect();
@@ -112,10 +117,11 @@ public class AdTests : SceneTest
 
 		Engine.Run(10.0f);
 		Assert.True(button.activeSelf);
+		Assert.Contains("Unity Ads: initialized game-ios", Log);
 		Press(button.GetComponent<CalneniaTapjoyVideoButton>());
 		Assert.Equal("Do not go against the flow of time", GameObject.Find("HintLabel").GetComponent<UILabel>().text);
 		Assert.False(button.activeSelf);
-		Assert.Contains("BannerView banner-id: hidden", Log);
-		Assert.EndsWith("BannerView banner-id: shown", Log.Trim());
+		Assert.Contains("BannerView banner-ios: hidden", Log);
+		Assert.EndsWith("BannerView banner-ios: shown", Log.Trim());
 	}
 }

@@ -124,9 +124,18 @@ namespace UnityEngine
 		Japanese
 	}
 
+	public enum RuntimePlatform
+	{
+		Android,
+		IPhonePlayer
+	}
+
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; }
+
+		// The device the game runs on; a phone, Android unless set.
+		public static RuntimePlatform platform { get; set; }
 
 		public static SystemLanguage systemLanguage
 		{
@@ -191,6 +200,7 @@ namespace UnityEngine
 			}
 			Time.frame = 0;
 			Application.loadedLevelName = null;
+			Application.platform = RuntimePlatform.Android;
 		}
 
 		static void Frame()
