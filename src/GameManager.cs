@@ -87,7 +87,7 @@ public class GameManager : MonoBehaviour
 		
 		StartCoroutine(WipeIn());
 		
-		StartCoroutine(StagetClearAfter());
+		StartCoroutine(StageClearAfter());
 	}
 	
 	
@@ -98,7 +98,7 @@ public class GameManager : MonoBehaviour
 	}
 	
 	
-	private IEnumerator StagetClearAfter()
+	private IEnumerator StageClearAfter()
 	{
 		yield return new WaitForSeconds(3.1f);
 		
