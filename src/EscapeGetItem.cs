@@ -32,7 +32,7 @@ public class EscapeGetItem : MonoBehaviour
 	public void GetItem()
 	{
         if (!isGet) {
-            GameObject Se = Instantiate(Resources.Load(rSeName)) as GameObject;
+            Instantiate(Resources.Load(rSeName));
             manager.GetItemInGame(itemButtonNum);
             isGet = true;
 

@@ -26,7 +26,7 @@ public class EscapeItemUse : MonoBehaviour
 	void OnMouseDown()
 	{
 		if(!isUsed && itemNum==manager.GetButtonNow()){
-			GameObject Se = Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 			targetObj.SendMessage(targetMessage);
 			
 			manager.UseItem(itemNum);

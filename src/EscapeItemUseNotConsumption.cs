@@ -24,7 +24,7 @@ public class EscapeItemUseNotConsumption : MonoBehaviour
 	{
         if (!isUsed && itemNum == manager.GetButtonNow())
         {
-            GameObject Se = Instantiate(Resources.Load(rSeName)) as GameObject;
+            Instantiate(Resources.Load(rSeName));
 			targetObj.SendMessage(targetMessage);
 			
 			manager.UseItemNotConsumption(itemNum);

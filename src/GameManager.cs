@@ -59,7 +59,7 @@ public class GameManager : MonoBehaviour
 			SetHint();
 		}
 		
-		GameObject Bgm = Instantiate(Resources.Load(rNameBGM)) as GameObject;
+		Instantiate(Resources.Load(rNameBGM));
 	}
 	
 	
@@ -77,7 +77,7 @@ public class GameManager : MonoBehaviour
 	
 	public void StageClear()
 	{
-		GameObject Se=Instantiate(Resources.Load(rNameDoorOpenSe)) as GameObject;
+		Instantiate(Resources.Load(rNameDoorOpenSe));
 		
 		camera.GoalCamera();
 		

@@ -27,13 +27,13 @@ public class Stage04Panel : MonoBehaviour
 	void OnMouseDown()
 	{
 		if(panelFlag==0 && itemManager.GetButtonNow()>0 && itemManager.GetButtonNow()<4){
-			GameObject Se=Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 			panelFlag=itemManager.GetButtonNow();
 			stageManager.SetPanel(panelPos,panelFlag);
 			itemManager.UseItem(itemManager.GetButtonNow());
 			panels[panelFlag-1].SetActive(true);
 		}else if(panelFlag!=0){
-			GameObject Se=Instantiate(Resources.Load(rGetSeName)) as GameObject;
+			Instantiate(Resources.Load(rGetSeName));
 			itemManager.GetItemInGame(panelFlag);
 			foreach(GameObject obj in panels){
 				obj.SetActive(false);

@@ -19,7 +19,7 @@ public class Stage05Box : MonoBehaviour
 	void Update()
 	{
 		if(camera.nrOfRotations>3 && plusOk){
-			GameObject Se=Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 			plusOk=false;
 			OpenBox();
 		}

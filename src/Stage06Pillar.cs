@@ -29,7 +29,7 @@ public class Stage06Pillar : MonoBehaviour
 	void OnMouseDown()
 	{
 		if(rotOk){
-			GameObject Se=Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 			pillar.transform.eulerAnglesTo(rotTime,new Vector3(0,pillar.transform.eulerAngles.y+90,0));
 			rotOk=false;
 			StartCoroutine(RotAfter());

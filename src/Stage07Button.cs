@@ -30,7 +30,7 @@ public class Stage07Button : MonoBehaviour
 	void OnMouseDown()
 	{
 		if(rotOk){
-			GameObject Se=Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 			pillar.transform.localPositionTo(rotTime,movePos);
 			rotOk=false;
 			StartCoroutine(RotAfter());

@@ -31,7 +31,7 @@ public class Stage07Huta : MonoBehaviour
 	void OnMouseDown()
 	{
 		if(rotOk){
-			GameObject Se=Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 			if(isOpen){
 				pillar.transform.eulerAnglesTo(rotTime,new Vector3(0,0,0));
 				rotOk=false;

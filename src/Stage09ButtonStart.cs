@@ -28,7 +28,7 @@ public class Stage09ButtonStart : MonoBehaviour
 	void OnMouseDown()
 	{
 		if(isTapOk){
-			GameObject Se=Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 			pillar.transform.localPositionTo(rotTime,movePos);
 			if(jewel!=null){
 				jewel.MoveStart();

@@ -29,7 +29,7 @@ public class Stage09ButtonStop : MonoBehaviour
 	void OnMouseDown()
 	{
 		if(rotOk){
-			GameObject Se=Instantiate(Resources.Load(rSeName)) as GameObject;
+			Instantiate(Resources.Load(rSeName));
 			pillar.transform.localPositionTo(rotTime,movePos);
 			rotOk=false;
 			if(jewel!=null){
